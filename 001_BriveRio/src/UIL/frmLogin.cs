@@ -66,8 +66,8 @@ namespace BriveRio.UIL
             this.errLogin = new ErrorProvider(this.components);
             this.grbInfo.SuspendLayout();
             this.nudYear.BeginInit();
-            this.pictureBox2.BeginInit();
-            this.errLogin.BeginInit();
+            ((ISupportInitialize) this.pictureBox2).BeginInit();
+            ((ISupportInitialize) this.errLogin).BeginInit();
             base.SuspendLayout();
             this.grbInfo.Controls.Add(this.btnConnection);
             this.grbInfo.Controls.Add(this.label3);
@@ -275,8 +275,8 @@ namespace BriveRio.UIL
             this.grbInfo.ResumeLayout(false);
             this.grbInfo.PerformLayout();
             this.nudYear.EndInit();
-            this.pictureBox2.EndInit();
-            this.errLogin.EndInit();
+            ((ISupportInitialize) this.pictureBox2).EndInit();
+            ((ISupportInitialize) this.errLogin).EndInit();
             base.ResumeLayout(false);
         }
 
