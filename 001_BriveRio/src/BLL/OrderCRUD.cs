@@ -516,10 +516,10 @@ namespace BriveRio.BLL
             try
             {
                 DataTable Dt = new DataTable();
-                DataRow dr = Dt.NewRow();
                 this.SQL = "SP_GetCityStateForComboBox";
                 InitializeCommand();
                 FillDataTable(Dt);
+                DataRow dr = Dt.NewRow();
                 dr["Id"] = 0;
                 dr["Name"] = "همه مناطق";
                 Dt.Rows.Add(dr);
@@ -550,10 +550,10 @@ namespace BriveRio.BLL
             try
             {
                 DataTable Dt = new DataTable();
-                DataRow dr = Dt.NewRow();
                 this.SQL = "SP_GetCustomerGroupForComboBox";
                 InitializeCommand();
                 FillDataTable(Dt);
+                DataRow dr = Dt.NewRow();
                 dr["Id"] = 0;
                 dr["Name"] = "همه گروه ها";
                 Dt.Rows.Add(dr);
@@ -584,10 +584,10 @@ namespace BriveRio.BLL
             try
             {
                 DataTable Dt = new DataTable();
-                DataRow dr = Dt.NewRow();
                 this.SQL = "SP_GetRelationshipWayForComboBox";
                 InitializeCommand();
                 FillDataTable(Dt);
+                DataRow dr = Dt.NewRow();
                 dr["Id"] = 0;
                 dr["Name"] = "همه موارد";
                 Dt.Rows.Add(dr);

@@ -70,7 +70,7 @@ namespace BriveRio.BLL
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("COLUMN REFERENCE"))
+                if (ex.Message.Contains("REFERENCE"))
                     return -1;
                 else
                     return 0;
