@@ -31,20 +31,21 @@ namespace BriveRio.Tests
         }
 
         /// <summary>
-        /// Runs the action; each modal window it opens is read and closed, and the texts are
-        /// returned in order.
+        /// Runs the action; each modal window it opens goes to the handler, and when the handler
+        /// does not take it, it is read and closed with the answer. The texts are returned in order.
         /// </summary>
-        public static List<string> Dialogs(Action action)
+        public static List<string> Dialogs(Action action, Func<Form, bool> handler = null, DialogResult answer = DialogResult.OK)
         {
             List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToList())
                 {
+                    if (handler != null && handler(form)) continue;
                     texts.Add(Text(form));
-                    form.DialogResult = DialogResult.OK;
-                    form.Close();
+                    form.DialogResult = answer;
                 }
             };
             timer.Start();

@@ -193,6 +193,21 @@ namespace BriveRio.UIL
             this.RightToLeft = RightToLeft.Yes;
             this.Text = "  سیستم مدیریت ارتباط با مشتریان";
             this.WindowState = FormWindowState.Maximized;
+            this.mnuLogin.Click += new EventHandler(this.mnuLogin_Click);
+            this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
+            this.mnuUser.Click += new EventHandler(this.mnuUser_Click);
+            this.mnuSetting.Click += new EventHandler(this.mnuSetting_Click);
+            this.mnuBackup.Click += new EventHandler(this.mnuBackup_Click);
+            this.mnuRestore.Click += new EventHandler(this.mnuRestore_Click);
+            this.mnuExit.Click += new EventHandler(this.mnuExit_Click);
+            foreach (ToolStripMenuItem Item in new ToolStripMenuItem[] { this.mnuCityState, this.mnuRelationshipWay, this.mnuCrType, this.mnuCustomerGroup, this.mnuStuffGroup, this.mnuStuff, this.mnuReserve, this.mnuOrder, this.mnuCr, this.mnuCustomer })
+            {
+                Item.Click += new EventHandler(this.mnuReport_Click);
+            }
+            this.mnuReminder.Click += new EventHandler(this.mnuReminder_Click);
+            this.lilReminder.LinkClicked += new LinkLabelLinkClickedEventHandler(this.mnuReminder_Click);
+            this.btnChangeDate.Click += new EventHandler(this.btnChangeDate_Click);
+            this.btnChangePassword.Click += new EventHandler(this.btnChangePassword_Click);
             this.Load += new EventHandler(this.frmParent_Load);
             this.mnuMain.ResumeLayout(false);
             this.mnuMain.PerformLayout();
@@ -214,6 +229,118 @@ namespace BriveRio.UIL
             Login.MdiParent = this;
             Login.Show();
             StaticVariable.FormLogin_Shown = true;
+        }
+
+        private void ShowChild(Form Child)
+        {
+            Child.MdiParent = this;
+            Child.Show();
+        }
+
+        private void mnuLogin_Click(object sender, EventArgs e)
+        {
+            if (!StaticVariable.FormLogin_Shown)
+            {
+                this.ShowLogin();
+            }
+        }
+
+        /// <summary>
+        /// Locks the menus and buttons as before sign-in, forgets the user, closes the open
+        /// windows and asks for a sign-in again.
+        /// </summary>
+        private void mnuLogout_Click(object sender, EventArgs e)
+        {
+            foreach (ToolStripMenuItem Menu in this.mnuMain.Items)
+            {
+                foreach (ToolStripItem Item in Menu.DropDownItems)
+                {
+                    Item.Enabled = Item == this.mnuLogin || Item == this.mnuExit;
+                }
+            }
+            this.btnChangeDate.Enabled = false;
+            this.btnChangePassword.Enabled = false;
+            this.lblActiveUser.Text = string.Empty;
+            this.lblActiveUsername.Text = string.Empty;
+            this.lblSystemDate.Text = string.Empty;
+            this.lilReminder.Text = string.Empty;
+            StaticVariable.Id = string.Empty;
+            StaticVariable.Name = string.Empty;
+            StaticVariable.Username = string.Empty;
+            StaticVariable.Password = string.Empty;
+            foreach (Form Child in this.MdiChildren)
+            {
+                Child.Close();
+            }
+            this.ShowLogin();
+        }
+
+        private void mnuUser_Click(object sender, EventArgs e)
+        {
+            this.ShowChild(new frmUserList());
+        }
+
+        private void mnuSetting_Click(object sender, EventArgs e)
+        {
+            new frmConnection().ShowDialog();
+        }
+
+        private void mnuBackup_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog Dialog = new SaveFileDialog();
+            Dialog.FileName = "DbCrm1.bak";
+            if (Dialog.ShowDialog() == DialogResult.OK)
+            {
+                new Public().BackupDatabase(Dialog.FileName);
+            }
+        }
+
+        private void mnuRestore_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog Dialog = new OpenFileDialog();
+            if (Dialog.ShowDialog() == DialogResult.OK)
+            {
+                new Public().RestoreDatabase(Dialog.FileName);
+            }
+        }
+
+        private void mnuExit_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+        /// <summary>
+        /// The definition and operation items open the list report of their own name.
+        /// </summary>
+        private void mnuReport_Click(object sender, EventArgs e)
+        {
+            frmPrintReport Report = new frmPrintReport();
+            Report.Mode = ((ToolStripMenuItem)sender).Name.Substring(3);
+            this.ShowChild(Report);
+        }
+
+        /// <summary>
+        /// The initial user sees every user's reminders with their creator.
+        /// </summary>
+        private void mnuReminder_Click(object sender, EventArgs e)
+        {
+            frmPrintReport Report = new frmPrintReport();
+            Report.Mode = StaticVariable.Id == "1" ? "ReminderForAdmin" : "Reminder";
+            this.ShowChild(Report);
+        }
+
+        private void btnChangeDate_Click(object sender, EventArgs e)
+        {
+            frmChangeDate ChangeDate = new frmChangeDate();
+            if (ChangeDate.ShowDialog() == DialogResult.OK)
+            {
+                this.lblSystemDate.Text = StaticVariable.SystemDate;
+            }
+        }
+
+        private void btnChangePassword_Click(object sender, EventArgs e)
+        {
+            new frmChangePassword().ShowDialog();
         }
     }
 }
