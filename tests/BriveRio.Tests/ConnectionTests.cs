@@ -29,7 +29,7 @@ namespace BriveRio.Tests
         }
 
         [Fact]
-        public void ClientSettingIsReadBackWithTheDecodedPassword()
+        public void SettingIsWrittenAsReadFileReadsIt()
         {
             File.Delete(SettingFile);
             try
@@ -49,6 +49,9 @@ namespace BriveRio.Tests
                     Assert.Equal("localhost", UI.Field<TextBox>(form, "txtServer").Text);
                     Assert.Equal("p&ss", UI.Field<TextBox>(form, "txtPassword").Text);
                 }
+
+                Save(false, "", "");
+                Assert.Equal("Server", File.ReadAllText(SettingFile));
             }
             finally
             {
