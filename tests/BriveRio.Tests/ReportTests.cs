@@ -161,6 +161,9 @@ namespace BriveRio.Tests
                 Assert.Equal(mode.Value, Rows(viewer).Rows.Count);
                 Assert.Equal("1402/06/15", Shown(viewer)["Date"]);
             }
+            DataGridView columns = UI.Field<DataGridView>(Report("ReminderForAdmin"), "dgvColumns");
+            Assert.Equal(true, columns.Rows[1].Cells[0].FormattedValue);
+            Assert.Equal(false, columns.Rows[4].Cells[0].FormattedValue);
         }
 
         [Fact]

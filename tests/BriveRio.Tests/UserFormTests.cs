@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BriveRio.BLL;
@@ -68,6 +69,34 @@ namespace BriveRio.Tests
             User user = new Public().IdentifyUser("ali", new Utility().Encode("abcdefg"));
             Assert.Equal("2", user.UserStatusId);
             Assert.Equal("mnuLogin mnuLogout mnuExit mnuCr", user.MenuItem);
+        }
+
+        [Fact]
+        public void SavingANewUserFromTheListLeavesTheMainWindowEnabled()
+        {
+            Db.Fresh();
+            string setting = Path.Combine(Application.StartupPath, "NC.dat");
+            File.WriteAllText(setting, "Server");
+            frmParent parent = new frmParent();
+            try
+            {
+                parent.Show();
+                frmUserList list = new frmUserList { MdiParent = parent };
+                list.Show();
+                UI.Dialogs(() => UI.Click(list, "btnNew"), form =>
+                {
+                    if (!(form is frmUser)) return false;
+                    Enter((frmUser)form, "علی", "ali", "123456", "123456");
+                    return true;
+                });
+                Assert.Equal(2, UI.Field<DataGridView>(list, "dgvUser").Rows.Count);
+                Assert.True(parent.Enabled && list.Enabled);
+            }
+            finally
+            {
+                parent.Dispose();
+                File.Delete(setting);
+            }
         }
 
         [Fact]

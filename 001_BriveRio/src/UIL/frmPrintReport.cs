@@ -327,7 +327,7 @@ namespace BriveRio.UIL
             {
                 DataGridViewRow row = new DataGridViewRow();
                 this.dgvColumns.Rows.Add(row);
-                dgvColumns.Rows[dgvColumns.Rows.Count - 1].Cells[0].Value = CheckBoxValue[i];
+                dgvColumns.Rows[dgvColumns.Rows.Count - 1].Cells[0].Value = CheckBoxValue[i] == 1;
                 dgvColumns.Rows[dgvColumns.Rows.Count - 1].Cells[1].Value = PersianColumnName[i];
                 dgvColumns.Rows[dgvColumns.Rows.Count - 1].Cells[2].Value = QueryColumnName[i];
                 dgvColumns.Rows[dgvColumns.Rows.Count - 1].Cells[3].Value = ColumnsWidth[i];

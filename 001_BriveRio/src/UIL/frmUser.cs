@@ -683,7 +683,7 @@ namespace BriveRio.UIL
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void btnEnter_Click(object sender, EventArgs e)
@@ -849,7 +849,7 @@ namespace BriveRio.UIL
                         break;
                 }
 
-                this.Dispose();
+                this.Close();
             }
         }
 
