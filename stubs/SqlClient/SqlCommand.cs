@@ -20,10 +20,6 @@ namespace System.Data.SqlClient
     {
         private readonly SqlParameterCollection parameters = new SqlParameterCollection();
 
-        public SqlCommand()
-        {
-        }
-
         public SqlCommand(string commandText, SqlConnection connection)
         {
             CommandText = commandText;

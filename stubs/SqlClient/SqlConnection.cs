@@ -10,15 +10,11 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlClient
 {
-    public sealed class SqlConnection : IDisposable
+    public sealed class SqlConnection
     {
         private string connectionString = string.Empty;
         internal SqliteConnection Sqlite;
         internal string Database;
-
-        public SqlConnection()
-        {
-        }
 
         public SqlConnection(string connectionString)
         {
@@ -78,11 +74,6 @@ namespace System.Data.SqlClient
             if (Sqlite == null) return;
             Sqlite.Dispose();
             Sqlite = null;
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
 
         public SqlCommand CreateCommand()

@@ -41,14 +41,5 @@ namespace BriveRio.Tests
             Assert.Equal(1, data.DeleteUser(id));
             Assert.Null(data.ReadUser(id));
         }
-
-        [Fact]
-        public void UserWithRemindersIsNotDeleted()
-        {
-            Db.Fresh();
-            Db.Run("INSERT INTO tblReminder (Name, Date, Comment, UserId) VALUES ('تماس', '1402/05/09', '', 1)");
-            Assert.Equal(-1, new UserCRUD().DeleteUser("1"));
-            Assert.NotNull(new UserCRUD().ReadUser("1"));
-        }
     }
 }

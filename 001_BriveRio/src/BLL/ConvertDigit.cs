@@ -18,7 +18,6 @@ namespace BriveRio.BLL
         public string ConvertRaghamToHorof(long Number)
         {
             if (Number == 0) return "صفر";
-            if (Number < 0) return "منفی " + ConvertRaghamToHorof(-Number);
             string Result = string.Empty;
             for (int Scale = 0; Number > 0; Scale++, Number /= 1000)
             {

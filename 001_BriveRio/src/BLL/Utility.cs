@@ -36,11 +36,9 @@ namespace BriveRio.BLL
         /// </summary>
         public string ThousandSeparator(string Number)
         {
-            string Sign = Number.StartsWith("-") ? "-" : string.Empty;
-            string Digits = Number.Substring(Sign.Length);
-            for (int i = Digits.Length - 3; i > 0; i -= 3)
-                Digits = Digits.Insert(i, ",");
-            return Sign + Digits;
+            for (int i = Number.Length - 3; i > 0; i -= 3)
+                Number = Number.Insert(i, ",");
+            return Number;
         }
     }
 }
