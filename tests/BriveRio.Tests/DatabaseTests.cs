@@ -1,7 +1,11 @@
+using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BriveRio.BLL;
 using BriveRio.BLL.Entity;
+using BriveRio.DAL;
 using BriveRio.Properties;
 using Xunit;
 
@@ -47,6 +51,22 @@ namespace BriveRio.Tests
 
             Assert.Contains(Resources.RestoreUnSuccess, UI.Dialogs(() => new Public().RestoreDatabase(Path.Combine(Db.Folder, "none.bak")))[0]);
             Assert.Contains(Resources.BackupUnSuccess, UI.Dialogs(() => new Public().BackupDatabase(Path.Combine(Db.Folder, "no", "such", "x.bak")))[0]);
+        }
+
+        [Fact]
+        public void FailedTransactionsAndFillsAreReported()
+        {
+            Db.Fresh();
+            Db.Run("INSERT INTO tblCityState (Name) VALUES ('شمال')");
+            DA data = new DA { SQL = "INSERT INTO tblCityState (Name) VALUES ('شمال')" };
+            data.InitializeTransaction();
+            Assert.ThrowsAny<Exception>(() => data.PerformTransaction());
+            data.CloseConnection();
+            Assert.Equal(1, new ReserveCRUD().GetCityStateForComboBox().Rows.Count);
+
+            data.SQL = "SELECT Name FROM tblNone";
+            data.InitializeCommand();
+            Assert.Contains("tblNone", UI.Dialogs(() => data.FillDataSet(new DataSet(), "City")).Single());
         }
     }
 }

@@ -196,6 +196,18 @@ namespace BriveRio.Tests
             Assert.Equal(PaperOrientation.Landscape, document.PrintOptions.PaperOrientation);
             Assert.Equal(5, Rows(viewer).Columns.Count);
 
+            // .NET hands the same editing control to each text cell: a width takes no letters,
+            // and a name edited after it still does.
+            DataGridViewTextBoxEditingControl editor = new DataGridViewTextBoxEditingControl();
+            foreach (int column in new[] { 3, 1 })
+            {
+                columns.CurrentCell = columns.Rows[1].Cells[column];
+                UI.Call(report, "dgvColumns_EditingControlShowing", columns, new DataGridViewEditingControlShowingEventArgs(editor, columns.DefaultCellStyle));
+                KeyEventArgs letter = new KeyEventArgs(Keys.A);
+                UI.Call(editor, "OnKeyDown", letter);
+                Assert.Equal(column == 3, letter.SuppressKeyPress);
+            }
+
             foreach (DataGridViewRow row in columns.Rows) row.Cells[0].Value = 0;
             Assert.Contains(Resources.ErrNoSelectColumn, UI.Dialogs(() => UI.Click(report, "btnShow")).Single());
         }

@@ -42,9 +42,11 @@ namespace BriveRio.DAL
         {
             try
             {
-                Connection.ConnectionString = StaticVariable.DataSource;
                 if (Connection.State != ConnectionState.Open)
+                {
+                    Connection.ConnectionString = StaticVariable.DataSource;
                     Connection.Open();
+                }
             }
             catch (Exception ex)
             {
@@ -56,9 +58,9 @@ namespace BriveRio.DAL
         {
             try
             {
-                Connection.ConnectionString = StaticVariable.DataSource;
                 if (Connection.State != ConnectionState.Open)
                 {
+                    Connection.ConnectionString = StaticVariable.DataSource;
                     Connection.Open();
                     return 1;
                 }
@@ -214,6 +216,7 @@ namespace BriveRio.DAL
             catch (Exception)
             {
                 sqlTran.Rollback();
+                throw;
             }
         }
         #endregion
@@ -270,8 +273,9 @@ namespace BriveRio.DAL
                 InitializeDataAdaptter();
                 DataAdapter.Fill(ObjDataSet, TableName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -313,9 +317,15 @@ namespace BriveRio.DAL
         public int ExecuteStoredProcedure()
         {
             OpenConnection();
-            int ReturnValue = Command.ExecuteNonQuery();
-            CloseConnection();
-            return ReturnValue;
+            try
+            {
+                int ReturnValue = Command.ExecuteNonQuery();
+                return ReturnValue;
+            }
+            finally
+            {
+                CloseConnection();
+            }
         }
 
         public object ExecuteScalar()
@@ -327,7 +337,7 @@ namespace BriveRio.DAL
             }
             catch (Exception)
             {
-                return -1;
+                throw;
             }
             finally
             {

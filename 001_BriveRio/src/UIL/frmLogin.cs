@@ -294,6 +294,7 @@ namespace BriveRio.UIL
         private void btnEnter_Click(object sender, EventArgs e)
         {
             bool flag = false;
+            this.errLogin.Clear();
             // Both fields are checked before stopping, so a blank user name and a blank password
             // are flagged together.
             if (this.txtUserName.Text.Trim() == "")
@@ -313,7 +314,7 @@ namespace BriveRio.UIL
                 this.Cursor = Cursors.WaitCursor;
                 User user = new User();
                 Utility util = new Utility();
-                frmParent mdiParent = new frmParent();
+                frmParent mdiParent = (frmParent) this.MdiParent;
                 this.lblComment.Visible = false;
                 string str = string.Empty;
                 string str2 = string.Empty;

@@ -460,6 +460,7 @@ namespace BriveRio.UIL
 
         private void dgvColumns_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyDown -= NumericCell_KeyDown;
             if (dgvColumns.CurrentCell.ColumnIndex == 3)
             {
                 e.Control.KeyDown += NumericCell_KeyDown;
