@@ -45,17 +45,41 @@ namespace BriveRio.Tests
         }
 
         [Fact]
-        public void EditShowsTheRightsAndSavesANewPassword()
+        public void EditShowsTheRightsNotThePasswordAndSavesANewOne()
         {
             Db.Fresh();
-            new UserCRUD().InsertUser(new User { Name = "علی", Username = "ali", Password = new Utility().Encode("123456"), UserStatusId = "1", MenuItem = "mnuLogin mnuLogout mnuExit mnuCr", MenuItemCount = "3 0 1" });
+            Utility u = new Utility();
+            new UserCRUD().InsertUser(new User { Name = "علی", Username = "ali", Password = u.Encode("123456"), UserStatusId = "1", MenuItem = "mnuLogin mnuLogout mnuExit mnuCr", MenuItemCount = "3 0 1" });
+            string equal = null;
+            UI.Dialogs(() => new frmUser { Mode = "Show" }.IdentifyMode("2"), form =>
+            {
+                if (!(form is frmUser)) return false;
+                Assert.Equal("", UI.Field<TextBox>(form, "txtPassword").Text);
+                UI.Click(form, "btnExit");
+                return true;
+            });
+            UI.Dialogs(() => new frmUser { Mode = "Edit" }.IdentifyMode("2"), form =>
+            {
+                if (!(form is frmUser)) return false;
+                Assert.Equal("", UI.Field<TextBox>(form, "txtPassword").Text);
+                Assert.False(UI.Field<Button>(form, "btnShowPassword").Visible);
+                UI.Field<TextBox>(form, "txtUsername").Text = "123456";
+                UI.Click(form, "btnEnter");
+                equal = UI.Field<ErrorProvider>(form, "erpUser").GetError(UI.Field<TextBox>(form, "txtPassword"));
+                UI.Field<TextBox>(form, "txtUsername").Text = "ali";
+                UI.Field<TextBox>(form, "txtName").Text = "علی رضایی";
+                UI.Click(form, "btnEnter");
+                return true;
+            });
+            Assert.Equal(Resources.ErrEqualUserPass, equal);
+            Assert.Equal("علی رضایی", new Public().IdentifyUser("ali", u.Encode("123456")).Name);
+
             string errors = null;
             UI.Dialogs(() => new frmUser { Mode = "Edit" }.IdentifyMode("2"), form =>
             {
                 if (!(form is frmUser)) return false;
                 Assert.True(UI.Field<ToolStripMenuItem>(form, "mnuCr").Checked);
                 Assert.False(UI.Field<ToolStripMenuItem>(form, "mnuUser").Checked);
-                Assert.Equal("123456", UI.Field<TextBox>(form, "txtPassword").Text);
                 UI.Field<RadioButton>(form, "rdoInActive").Checked = true;
                 UI.Field<TextBox>(form, "txtPass").Text = "abcdefg";
                 UI.Field<TextBox>(form, "txtConfirmNewPassword").Text = "abcdefh";
@@ -66,7 +90,7 @@ namespace BriveRio.Tests
                 return true;
             });
             Assert.Equal(Resources.ErrNotEqualNewPassword, errors);
-            User user = new Public().IdentifyUser("ali", new Utility().Encode("abcdefg"));
+            User user = new Public().IdentifyUser("ali", u.Encode("abcdefg"));
             Assert.Equal("2", user.UserStatusId);
             Assert.Equal("mnuLogin mnuLogout mnuExit mnuCr", user.MenuItem);
         }

@@ -168,9 +168,15 @@ namespace BriveRio.BLL
                     SqlConnection Sql1 = new SqlConnection(StaticVariable.DataSourceMaster);
                     var Query1 = "Use master;CREATE DATABASE DbCrm1";
                     SqlCommand SqlCmd1 = new SqlCommand(Query1, Sql1);
-                    if (Sql1.State != ConnectionState.Open) Sql1.Open();
-                    SqlCmd1.ExecuteNonQuery();
-                    Sql1.Close();
+                    try
+                    {
+                        if (Sql1.State != ConnectionState.Open) Sql1.Open();
+                        SqlCmd1.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        Sql1.Close();
+                    }
                     // The pause gives the new database time to come online before the restore
                     // connects to it through DataSource, whose catalog is DbCrm1.
                     System.Threading.Thread.Sleep(6000);
@@ -179,9 +185,15 @@ namespace BriveRio.BLL
                     var Query = "Use DbCrm1;ALTER DATABASE DbCrm1 SET SINGLE_USER WITH ROLLBACK IMMEDIATE Use master;" +
                               "Restore Database DbCrm1 From Disk = '" + Path.Replace("'", "''") + "' WITH REPLACE; ALTER DATABASE DbCrm1 SET MULTI_USER";
                     SqlCommand SqlCmd = new SqlCommand(Query, Sql);
-                    if (Sql.State != ConnectionState.Open) Sql.Open();
-                    SqlCmd.ExecuteNonQuery();
-                    Sql.Close();
+                    try
+                    {
+                        if (Sql.State != ConnectionState.Open) Sql.Open();
+                        SqlCmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        Sql.Close();
+                    }
                 }
             }
             catch (Exception Ex)

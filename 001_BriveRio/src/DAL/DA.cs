@@ -51,6 +51,7 @@ namespace BriveRio.DAL
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

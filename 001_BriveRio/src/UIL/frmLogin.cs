@@ -270,7 +270,7 @@ namespace BriveRio.UIL
             base.RightToLeft = RightToLeft.Yes;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "  ورود کاربر";
-            base.Activated += new EventHandler(this.frmLogin_Activated);
+            base.Load += new EventHandler(this.frmLogin_Load);
             base.FormClosed += new FormClosedEventHandler(this.frmLogin_FormClosed);
             this.grbInfo.ResumeLayout(false);
             this.grbInfo.PerformLayout();
@@ -421,10 +421,9 @@ namespace BriveRio.UIL
         }
 
         /// <summary>
-        /// Activated fires each time the form regains focus, so the date is reset to today and any
-        /// edit made before switching away is lost.
+        /// Sets the date to today once, when the form loads, so an edit survives switching away.
         /// </summary>
-        private void frmLogin_Activated(object sender, EventArgs e)
+        private void frmLogin_Load(object sender, EventArgs e)
         {
             PersianCalendar calendar = new PersianCalendar();
             DateTime now = DateTime.Now;

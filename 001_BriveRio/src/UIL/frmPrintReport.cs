@@ -375,6 +375,7 @@ namespace BriveRio.UIL
             }
             crvPrint.ParameterFieldInfo = Parameter;
             Column = Column + " FROM " + TableName + " " + ConditionQuery;
+            ReportCrystal.Dispose();
             return Column;
         }
         
@@ -433,7 +434,9 @@ namespace BriveRio.UIL
                 Report.SetDataSource(FillDataSet("dtPrint"));
                 Report.SetParameterValue("Title", txtPrintTitle.Text.Trim());
                 Report.SetParameterValue("Date", nudYear.Value.ToString() + "/" + Month + "/" + Day);
+                ReportDocument Previous = crvPrint.ReportSource as ReportDocument;
                 crvPrint.ReportSource = Report;
+                if (Previous != null) Previous.Dispose();
                 crvPrint.ShowExportButton = false;
                 crvPrint.ShowRefreshButton = false;
                 Cursor = Cursors.Default;
@@ -529,7 +532,9 @@ namespace BriveRio.UIL
                 Report.SetParameterValue("Date", nudYear.Value.ToString() + "/" + Month + "/" + Day);
                 crvPrint.ShowRefreshButton = false;
                 crvPrint.ShowExportButton = false;
+                ReportDocument Previous = crvPrint.ReportSource as ReportDocument;
                 crvPrint.ReportSource = Report;
+                if (Previous != null) Previous.Dispose();
                 Cursor = Cursors.Default;
             }
         }

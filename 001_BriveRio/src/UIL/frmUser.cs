@@ -34,6 +34,9 @@ namespace BriveRio.UIL
         private TextBox txtPass;
         private Label lblPassword;
         private string _Mode = string.Empty;
+        // The encoded password read for Edit, saved again when no new password is given; it is
+        // never decoded onto the screen.
+        private string StoredPassword = string.Empty;
         private RadioButton rdoNoSelect;
         private RadioButton rdoSelectAll;
         private Button btnShowPassword;
@@ -570,11 +573,11 @@ namespace BriveRio.UIL
             int x;
             int y;
             frmMessage msg;
+            this.btnShowPassword.Visible = false;
             switch (this.Mode)
             {
                 case "New":
 
-                    this.btnShowPassword.Visible = false;
                     this.lblConfirmNewPssword.Enabled = false;
                     this.txtConfirmNewPassword.Enabled = false;
                     this.Text = "  تعریف کاربران جدید";
@@ -595,7 +598,7 @@ namespace BriveRio.UIL
                         this.lblId.Text = Info.Id;
                         this.txtName.Text = Info.Name;
                         this.txtUsername.Text = Info.Username;
-                        this.txtPassword.Text = u.Decode(Info.Password);
+                        this.StoredPassword = Info.Password;
                         if ((Info.UserStatusId == "1"))
                         {
                             this.rdoActive.Checked = true;
@@ -639,7 +642,6 @@ namespace BriveRio.UIL
                         this.lblId.Text = Info.Id;
                         this.txtName.Text = Info.Name;
                         this.txtUsername.Text = Info.Username;
-                        this.txtPassword.Text = u.Decode(Info.Password);
                         if (Info.UserStatusId == "1")
                         {
                             this.rdoActive.Checked = true;
@@ -711,21 +713,21 @@ namespace BriveRio.UIL
                 Error = true;
             }
 
-            if (this.txtPassword.Text.Trim() == this.txtUsername.Text.Trim())
+            if (this.Mode == "New" ? this.txtPassword.Text.Trim() == this.txtUsername.Text.Trim() : u.Encode(this.txtUsername.Text.Trim()) == this.StoredPassword)
             {
                 this.erpUser.SetIconAlignment(this.txtPassword, ErrorIconAlignment.MiddleLeft);
                 this.erpUser.SetError(this.txtPassword, Properties.Resources.ErrEqualUserPass);
                 Error = true;
             }
 
-            if (this.txtPassword.Text.Length < 6)
+            if (this.Mode == "New" && this.txtPassword.Text.Length < 6)
             {
                 this.erpUser.SetIconAlignment(this.txtPassword, ErrorIconAlignment.MiddleLeft);
                 this.erpUser.SetError(this.txtPassword, Properties.Resources.ErrPasswordLength);
                 Error = true;
             }
 
-            if (this.txtPassword.Text.Trim() == "")
+            if (this.Mode == "New" && this.txtPassword.Text.Trim() == "")
             {
                 this.erpUser.SetIconAlignment(this.txtPassword, ErrorIconAlignment.MiddleLeft);
                 this.erpUser.SetError(this.txtPassword, Properties.Resources.ErrEmptyPassword);
@@ -758,7 +760,7 @@ namespace BriveRio.UIL
                 Info.Id = this.lblId.Text;
                 Info.Name = u.ChangeChar(this.txtName.Text.Trim());
                 Info.Username = u.ChangeChar(this.txtUsername.Text.Trim());
-                Info.Password = u.Encode(this.txtPassword.Text.Trim());
+                Info.Password = this.Mode == "New" ? u.Encode(this.txtPassword.Text.Trim()) : this.StoredPassword;
                 if (this.rdoActive.Checked)
                 {
                     Info.UserStatusId = "1";
