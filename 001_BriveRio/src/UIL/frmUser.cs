@@ -566,7 +566,6 @@ namespace BriveRio.UIL
         {
             UserCRUD Data = new UserCRUD();
             User Info = new User();
-            Utility u = new Utility();
             string[] Arr;
             string[] Uarr;
             int i;
