@@ -68,7 +68,7 @@ namespace BriveRio.UIL
             this.nudYear.BeginInit();
             ((ISupportInitialize) this.pictureBox2).BeginInit();
             ((ISupportInitialize) this.errLogin).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.grbInfo.Controls.Add(this.btnConnection);
             this.grbInfo.Controls.Add(this.label3);
             this.grbInfo.Controls.Add(this.label4);
@@ -86,53 +86,44 @@ namespace BriveRio.UIL
             this.grbInfo.Controls.Add(this.label1);
             this.grbInfo.Location = new Point(15, 12);
             this.grbInfo.Name = "grbInfo";
-            this.grbInfo.Size = new Size(0x196, 0x9e);
+            this.grbInfo.Size = new Size(406, 158);
             this.grbInfo.TabIndex = 0;
             this.grbInfo.TabStop = false;
             this.btnConnection.Image = (Image) manager.GetObject("btnConnection.Image");
             this.btnConnection.ImageAlign = ContentAlignment.MiddleRight;
-            this.btnConnection.Location = new Point(0x12a, 0x7d);
+            this.btnConnection.Location = new Point(298, 125);
             this.btnConnection.Name = "btnConnection";
-            this.btnConnection.Size = new Size(100, 0x18);
+            this.btnConnection.Size = new Size(100, 24);
             this.btnConnection.TabIndex = 80;
             this.btnConnection.Text = "تنظیمات شبکه";
             this.btnConnection.TextAlign = ContentAlignment.MiddleLeft;
             this.btnConnection.UseVisualStyleBackColor = true;
             this.btnConnection.Click += new EventHandler(this.btnConnection_Click);
             this.label3.AutoSize = true;
-            this.label3.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
-            this.label3.Location = new Point(190, 0x4f);
+            this.label3.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
+            this.label3.Location = new Point(190, 79);
             this.label3.Name = "label3";
             this.label3.Size = new Size(11, 13);
-            this.label3.TabIndex = 0x4f;
+            this.label3.TabIndex = 79;
             this.label3.Text = "/";
             this.label4.AutoSize = true;
-            this.label4.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
-            this.label4.Location = new Point(0xf1, 0x4f);
+            this.label4.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
+            this.label4.Location = new Point(241, 79);
             this.label4.Name = "label4";
             this.label4.Size = new Size(11, 13);
-            this.label4.TabIndex = 0x4e;
+            this.label4.TabIndex = 78;
             this.label4.Text = "/";
-            this.nudYear.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
-            this.nudYear.Location = new Point(0x8e, 0x4b);
-            NumericUpDown yearud = this.nudYear;
-            int[] bits = new int[4];
-            bits[0] = 0x7d0;
-            yearud.Maximum = new decimal(bits);
-            NumericUpDown cud = this.nudYear;
-            bits = new int[4];
-            bits[0] = 0x514;
-            cud.Minimum = new decimal(bits);
+            this.nudYear.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
+            this.nudYear.Location = new Point(142, 75);
+            this.nudYear.Maximum = new decimal(new int[] { 2000, 0, 0, 0 });
+            this.nudYear.Minimum = new decimal(new int[] { 1300, 0, 0, 0 });
             this.nudYear.Name = "nudYear";
-            this.nudYear.Size = new Size(0x30, 0x15);
+            this.nudYear.Size = new Size(48, 21);
             this.nudYear.TabIndex = 5;
             this.nudYear.UpDownAlign = LeftRightAlignment.Left;
-            NumericUpDown udc = this.nudYear;
-            bits = new int[4];
-            bits[0] = 0x514;
-            udc.Value = new decimal(bits);
+            this.nudYear.Value = new decimal(new int[] { 1300, 0, 0, 0 });
             this.nudYear.KeyDown += new KeyEventHandler(this.nudYear_KeyDown);
-            this.dudMonth.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
+            this.dudMonth.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
             this.dudMonth.Items.Add("12");
             this.dudMonth.Items.Add("11");
             this.dudMonth.Items.Add("10");
@@ -145,13 +136,13 @@ namespace BriveRio.UIL
             this.dudMonth.Items.Add("03");
             this.dudMonth.Items.Add("02");
             this.dudMonth.Items.Add("01");
-            this.dudMonth.Location = new Point(0xc9, 0x4b);
+            this.dudMonth.Location = new Point(201, 75);
             this.dudMonth.Name = "dudMonth";
-            this.dudMonth.Size = new Size(40, 0x15);
+            this.dudMonth.Size = new Size(40, 21);
             this.dudMonth.TabIndex = 4;
             this.dudMonth.UpDownAlign = LeftRightAlignment.Left;
             this.dudMonth.KeyDown += new KeyEventHandler(this.dudMonth_KeyDown);
-            this.dudDay.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
+            this.dudDay.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
             this.dudDay.Items.Add("31");
             this.dudDay.Items.Add("30");
             this.dudDay.Items.Add("29");
@@ -183,31 +174,31 @@ namespace BriveRio.UIL
             this.dudDay.Items.Add("03");
             this.dudDay.Items.Add("02");
             this.dudDay.Items.Add("01");
-            this.dudDay.Location = new Point(0xfc, 0x4b);
+            this.dudDay.Location = new Point(252, 75);
             this.dudDay.Name = "dudDay";
-            this.dudDay.Size = new Size(40, 0x15);
+            this.dudDay.Size = new Size(40, 21);
             this.dudDay.TabIndex = 3;
             this.dudDay.UpDownAlign = LeftRightAlignment.Left;
             this.dudDay.KeyDown += new KeyEventHandler(this.dudDay_KeyDown);
             this.label5.AutoSize = true;
-            this.label5.Location = new Point(0x12a, 0x4f);
+            this.label5.Location = new Point(298, 79);
             this.label5.Name = "label5";
-            this.label5.Size = new Size(0x4d, 13);
-            this.label5.TabIndex = 0x4d;
+            this.label5.Size = new Size(77, 13);
+            this.label5.TabIndex = 77;
             this.label5.Text = "تاریخ سیستم :";
-            this.lblComment.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
+            this.lblComment.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
             this.lblComment.ForeColor = Color.Red;
-            this.lblComment.Location = new Point(0x8e, 0x6a);
+            this.lblComment.Location = new Point(142, 106);
             this.lblComment.Name = "lblComment";
-            this.lblComment.Size = new Size(0xe1, 13);
-            this.lblComment.TabIndex = 0x11;
+            this.lblComment.Size = new Size(225, 13);
+            this.lblComment.TabIndex = 17;
             this.lblComment.Text = "lblComment";
             this.lblComment.Visible = false;
             this.btnExit.Image = (Image) manager.GetObject("btnExit.Image");
             this.btnExit.ImageAlign = ContentAlignment.MiddleRight;
-            this.btnExit.Location = new Point(0x92, 0x7d);
+            this.btnExit.Location = new Point(146, 125);
             this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new Size(70, 0x18);
+            this.btnExit.Size = new Size(70, 24);
             this.btnExit.TabIndex = 7;
             this.btnExit.Text = "انصراف";
             this.btnExit.TextAlign = ContentAlignment.MiddleLeft;
@@ -215,9 +206,9 @@ namespace BriveRio.UIL
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
             this.btnEnter.Image = (Image) manager.GetObject("btnEnter.Image");
             this.btnEnter.ImageAlign = ContentAlignment.MiddleRight;
-            this.btnEnter.Location = new Point(0xde, 0x7d);
+            this.btnEnter.Location = new Point(222, 125);
             this.btnEnter.Name = "btnEnter";
-            this.btnEnter.Size = new Size(70, 0x18);
+            this.btnEnter.Size = new Size(70, 24);
             this.btnEnter.TabIndex = 6;
             this.btnEnter.Text = "ورود";
             this.btnEnter.TextAlign = ContentAlignment.MiddleLeft;
@@ -226,58 +217,58 @@ namespace BriveRio.UIL
             this.pictureBox2.Image = (Image) manager.GetObject("pictureBox2.Image");
             this.pictureBox2.Location = new Point(6, 20);
             this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new Size(0x74, 0x81);
+            this.pictureBox2.Size = new Size(116, 129);
             this.pictureBox2.SizeMode = PictureBoxSizeMode.StretchImage;
             this.pictureBox2.TabIndex = 14;
             this.pictureBox2.TabStop = false;
-            this.txtPassword.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0xb2);
-            this.txtPassword.Location = new Point(0x8e, 0x2f);
+            this.txtPassword.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 178);
+            this.txtPassword.Location = new Point(142, 47);
             this.txtPassword.MaxLength = 50;
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
-            this.txtPassword.Size = new Size(150, 0x16);
+            this.txtPassword.Size = new Size(150, 22);
             this.txtPassword.TabIndex = 2;
             this.txtPassword.KeyDown += new KeyEventHandler(this.txtPassword_KeyDown);
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(0x12a, 50);
+            this.label2.Location = new Point(298, 50);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x34, 13);
+            this.label2.Size = new Size(52, 13);
             this.label2.TabIndex = 12;
             this.label2.Text = "رمز عبور :";
-            this.txtUserName.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0xb2);
-            this.txtUserName.Location = new Point(0x8e, 20);
+            this.txtUserName.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 178);
+            this.txtUserName.Location = new Point(142, 20);
             this.txtUserName.MaxLength = 50;
             this.txtUserName.Name = "txtUserName";
-            this.txtUserName.Size = new Size(150, 0x15);
+            this.txtUserName.Size = new Size(150, 21);
             this.txtUserName.TabIndex = 1;
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(0x12a, 0x17);
+            this.label1.Location = new Point(298, 23);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x45, 13);
+            this.label1.Size = new Size(69, 13);
             this.label1.TabIndex = 9;
             this.label1.Text = "کلمه کاربری :";
             this.errLogin.ContainerControl = this;
             this.errLogin.Icon = (Icon) manager.GetObject("errLogin.Icon");
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.ControlLight;
-            base.ClientSize = new Size(0x1b4, 0xb0);
-            base.Controls.Add(this.grbInfo);
-            base.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xb2);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.Name = "frmLogin";
-            base.RightToLeft = RightToLeft.Yes;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.ClientSize = new Size(436, 176);
+            this.Controls.Add(this.grbInfo);
+            this.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "frmLogin";
+            this.RightToLeft = RightToLeft.Yes;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "  ورود کاربر";
-            base.Load += new EventHandler(this.frmLogin_Load);
-            base.FormClosed += new FormClosedEventHandler(this.frmLogin_FormClosed);
+            this.Load += new EventHandler(this.frmLogin_Load);
+            this.FormClosed += new FormClosedEventHandler(this.frmLogin_FormClosed);
             this.grbInfo.ResumeLayout(false);
             this.grbInfo.PerformLayout();
             this.nudYear.EndInit();
             ((ISupportInitialize) this.pictureBox2).EndInit();
             ((ISupportInitialize) this.errLogin).EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         public frmLogin()
@@ -293,7 +284,7 @@ namespace BriveRio.UIL
 
         private void btnEnter_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool hasError = false;
             this.errLogin.Clear();
             // Both fields are checked before stopping, so a blank user name and a blank password
             // are flagged together.
@@ -301,26 +292,24 @@ namespace BriveRio.UIL
             {
                 this.errLogin.SetIconAlignment(this.txtUserName, ErrorIconAlignment.MiddleLeft);
                 this.errLogin.SetError(this.txtUserName, Resources.ResourceManager.GetString("ErrEmptyUsername"));
-                flag = true;
+                hasError = true;
             }
             if (this.txtPassword.Text.Trim() == "")
             {
                 this.errLogin.SetIconAlignment(this.txtPassword, ErrorIconAlignment.MiddleLeft);
                 this.errLogin.SetError(this.txtPassword, Resources.ResourceManager.GetString("ErrEmptyPassword"));
-                flag = true;
+                hasError = true;
             }
-            if (!flag)
+            if (!hasError)
             {
                 this.Cursor = Cursors.WaitCursor;
-                User user = new User();
+                User user;
                 Utility util = new Utility();
                 frmParent mdiParent = (frmParent) this.MdiParent;
                 this.lblComment.Visible = false;
-                string str = string.Empty;
-                string str2 = string.Empty;
-                BriveRio.BLL.Public @public = new BriveRio.BLL.Public();
+                Public publicData = new Public();
                 // Both values are trimmed first, so leading and trailing spaces are ignored.
-                user = @public.IdentifyUser(util.ChangeChar(this.txtUserName.Text.Trim()), util.Encode(this.txtPassword.Text.Trim()));
+                user = publicData.IdentifyUser(util.ChangeChar(this.txtUserName.Text.Trim()), util.Encode(this.txtPassword.Text.Trim()));
                 if (user != null)
                 {
                     // Only status "1" may sign in; any other status gets the inactive-user
@@ -330,21 +319,21 @@ namespace BriveRio.UIL
                         // MenuItem holds space-separated entry names and MenuItemCount holds one
                         // count per top-level menu. Names are used in order, so counts "2 1" with
                         // names "a b c" enable a and b under menu 0 and c under menu 1.
-                        string[] strArray = user.MenuItem.Split(new char[] { ' ' });
-                        string[] strArray2 = user.MenuItemCount.Split(new char[] { ' ' });
-                        int index = 0;
-                        int num2 = 0;
-                        while (num2 < mdiParent.mnuMain.Items.Count)
+                        string[] menuItems = user.MenuItem.Split(' ');
+                        string[] menuItemCounts = user.MenuItemCount.Split(' ');
+                        int itemIndex = 0;
+                        int menuIndex = 0;
+                        while (menuIndex < mdiParent.mnuMain.Items.Count)
                         {
                             // There must be one count per top-level menu, each a whole number, and
                             // as many names as the counts add up to. Otherwise int.Parse or the
                             // array indexing throws.
-                            for (int i = 0; i < int.Parse(strArray2[num2].ToString()); i++)
+                            for (int i = 0; i < int.Parse(menuItemCounts[menuIndex]); i++)
                             {
-                                ((ToolStripMenuItem) ((frmParent) this.MdiParent).mnuMain.Items[num2]).DropDownItems[strArray[index].ToString()].Enabled = true;
-                                index++;
+                                ((ToolStripMenuItem) mdiParent.mnuMain.Items[menuIndex]).DropDownItems[menuItems[itemIndex]].Enabled = true;
+                                itemIndex++;
                             }
-                            num2++;
+                            menuIndex++;
                         }
                         StaticVariable.Id = user.Id;
                         StaticVariable.Name = user.Name;
@@ -353,21 +342,21 @@ namespace BriveRio.UIL
                         // Stored as year/month/day, for example 1402/05/09. Month and day come
                         // from the item text, which is always two digits.
                         StaticVariable.SystemDate = this.nudYear.Value + "/" + this.dudMonth.Text + "/" + this.dudDay.Text;
-                        ((frmParent) this.MdiParent).lblActiveUser.Text = user.Name;
-                        ((frmParent) this.MdiParent).lblActiveUsername.Text = user.Username;
-                        ((frmParent) this.MdiParent).lblSystemDate.Text = this.nudYear.Value + "/" + this.dudMonth.Text + "/" + this.dudDay.Text;
-                        ((ToolStripMenuItem) ((frmParent) this.MdiParent).mnuMain.Items[0]).DropDownItems["mnuLogin"].Enabled = false;
-                        ((frmParent) this.MdiParent).btnChangeDate.Enabled = true;
-                        ((frmParent) this.MdiParent).btnChangePassword.Enabled = true;
+                        mdiParent.lblActiveUser.Text = user.Name;
+                        mdiParent.lblActiveUsername.Text = user.Username;
+                        mdiParent.lblSystemDate.Text = this.nudYear.Value + "/" + this.dudMonth.Text + "/" + this.dudDay.Text;
+                        ((ToolStripMenuItem) mdiParent.mnuMain.Items[0]).DropDownItems["mnuLogin"].Enabled = false;
+                        mdiParent.btnChangeDate.Enabled = true;
+                        mdiParent.btnChangePassword.Enabled = true;
                         // This flag is cleared on success, on the exit button and on FormClosed,
                         // so every way the form goes away resets it.
                         StaticVariable.FormLogin_Shown = false;
-                        StaticVariable.ReminderCount = @public.ReminderCount(user.Id);
-                        ((frmParent) this.MdiParent).lilReminder.Text = "شما  " + StaticVariable.ReminderCount + "  یادآوری دارید";
+                        StaticVariable.ReminderCount = publicData.ReminderCount(user.Id);
+                        mdiParent.lilReminder.Text = "شما  " + StaticVariable.ReminderCount + "  یادآوری دارید";
                         this.Cursor = Cursors.Default;
                         // This runs after the parent window has been updated, because the form is
                         // gone once it is disposed.
-                        base.Dispose();
+                        this.Dispose();
                     }
                     else
                     {
@@ -391,7 +380,7 @@ namespace BriveRio.UIL
         private void btnExit_Click(object sender, EventArgs e)
         {
             StaticVariable.FormLogin_Shown = false;
-            base.Dispose();
+            this.Dispose();
         }
 
         private void dudDay_KeyDown(object sender, KeyEventArgs e)
@@ -427,22 +416,21 @@ namespace BriveRio.UIL
         {
             PersianCalendar calendar = new PersianCalendar();
             DateTime now = DateTime.Now;
-            string str;
+            string day;
             // Zero-padding makes the text match the "01".."31" items.
             if ((calendar.GetDayOfMonth(now) >= 1) && (calendar.GetDayOfMonth(now) <= 9))
             {
-                str = "0" + calendar.GetDayOfMonth(now);
+                day = "0" + calendar.GetDayOfMonth(now);
             }
             else
             {
-                str = calendar.GetDayOfMonth(now).ToString();
+                day = calendar.GetDayOfMonth(now).ToString();
             }
-            string str2 = (calendar.GetMonth(now) >= 1) && (calendar.GetMonth(now) <= 9) ? ("0" + calendar.GetMonth(now)) : calendar.GetMonth(now).ToString();
-            string s = calendar.GetYear(now).ToString();
-            this.dudDay.Text = str;
-            this.dudMonth.Text = str2;
+            string month = (calendar.GetMonth(now) >= 1) && (calendar.GetMonth(now) <= 9) ? ("0" + calendar.GetMonth(now)) : calendar.GetMonth(now).ToString();
+            this.dudDay.Text = day;
+            this.dudMonth.Text = month;
             // The year must lie between nudYear's Minimum and Maximum, or setting Value throws.
-            this.nudYear.Value = decimal.Parse(s);
+            this.nudYear.Value = calendar.GetYear(now);
         }
 
         private void frmLogin_FormClosed(object sender, FormClosedEventArgs e)
