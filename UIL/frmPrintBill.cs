@@ -180,8 +180,8 @@ namespace BriveRio.UIL
                             oRpt.SetParameterValue("RemainPrice", obj.ThousandSeparator(Remain.ToString()) + " ریال");
                         }
 
-                        oRpt.SetParameterValue("PrePriceChar1", CD.ConvertRaghamToHorof(long.Parse(TPrice2.ToString())) + " ریال");
-                        oRpt.SetParameterValue("PrePriceChar2", CD.ConvertRaghamToHorof(long.Parse(TPrice2.ToString())) + " ریال");
+                        oRpt.SetParameterValue("PrePriceChar1", CD.ConvertRaghamToHorof(TPrice2) + " ریال");
+                        oRpt.SetParameterValue("PrePriceChar2", CD.ConvertRaghamToHorof(TPrice2) + " ریال");
                         // ReportSource is assigned only after every parameter is set, so any
                         // earlier failure leaves the viewer without a report.
                         crvPrint.ReportSource = oRpt;
@@ -268,7 +268,6 @@ namespace BriveRio.UIL
                         }
                         oRpt.SetParameterValue("CheckPrice", obj.ThousandSeparator(Check.ToString()) + " ریال");
 
-                        string Price = TPrice2.ToString();
                         oRpt.SetParameterValue("PrePrice", obj.ThousandSeparator(TPrice2.ToString()) + " ریال");
 
                         // For orders, only the linked reservation's price counts as prepaid. Cash

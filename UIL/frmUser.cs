@@ -29,7 +29,7 @@ namespace BriveRio.UIL
         private Button btnEnter;
         private ErrorProvider erpUser;
         private bool ShowPasswordFlag = true;
-        private Label lblConfirmNewPssword;
+        private Label lblConfirmNewPassword;
         private TextBox txtConfirmNewPassword;
         private TextBox txtPass;
         private Label lblPassword;
@@ -97,7 +97,7 @@ namespace BriveRio.UIL
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmUser));
             this.grbInfo = new GroupBox();
             this.btnShowPassword = new Button();
-            this.lblConfirmNewPssword = new Label();
+            this.lblConfirmNewPassword = new Label();
             this.txtConfirmNewPassword = new TextBox();
             this.txtPass = new TextBox();
             this.lblPassword = new Label();
@@ -149,7 +149,7 @@ namespace BriveRio.UIL
 
             // grbInfo
             this.grbInfo.Controls.Add(this.btnShowPassword);
-            this.grbInfo.Controls.Add(this.lblConfirmNewPssword);
+            this.grbInfo.Controls.Add(this.lblConfirmNewPassword);
             this.grbInfo.Controls.Add(this.txtConfirmNewPassword);
             this.grbInfo.Controls.Add(this.txtPass);
             this.grbInfo.Controls.Add(this.lblPassword);
@@ -182,13 +182,13 @@ namespace BriveRio.UIL
             this.btnShowPassword.UseVisualStyleBackColor = true;
             this.btnShowPassword.Click += new EventHandler(this.btnShowPassword_Click);
 
-            // lblConfirmNewPssword
-            this.lblConfirmNewPssword.AutoSize = true;
-            this.lblConfirmNewPssword.Location = new Point(419, 131);
-            this.lblConfirmNewPssword.Name = "lblConfirmNewPssword";
-            this.lblConfirmNewPssword.Size = new Size(101, 13);
-            this.lblConfirmNewPssword.TabIndex = 23;
-            this.lblConfirmNewPssword.Text = "تکرار رمز عبور جدید :";
+            // lblConfirmNewPassword
+            this.lblConfirmNewPassword.AutoSize = true;
+            this.lblConfirmNewPassword.Location = new Point(419, 131);
+            this.lblConfirmNewPassword.Name = "lblConfirmNewPassword";
+            this.lblConfirmNewPassword.Size = new Size(101, 13);
+            this.lblConfirmNewPassword.TabIndex = 23;
+            this.lblConfirmNewPassword.Text = "تکرار رمز عبور جدید :";
 
             // txtConfirmNewPassword
             this.txtConfirmNewPassword.Location = new Point(213, 128);
@@ -566,8 +566,8 @@ namespace BriveRio.UIL
         {
             UserCRUD Data = new UserCRUD();
             User Info = new User();
-            string[] Arr;
-            string[] Uarr;
+            string[] MenuItems;
+            string[] MenuItemCounts;
             int i;
             int x;
             int y;
@@ -577,7 +577,7 @@ namespace BriveRio.UIL
             {
                 case "New":
 
-                    this.lblConfirmNewPssword.Enabled = false;
+                    this.lblConfirmNewPassword.Enabled = false;
                     this.txtConfirmNewPassword.Enabled = false;
                     this.Text = "  تعریف کاربران جدید";
                     this.ShowDialog();
@@ -590,8 +590,8 @@ namespace BriveRio.UIL
                     Info = Data.ReadUser(Id);
                     if (Info != null)
                     {
-                        Arr = Info.MenuItem.Split(' ');
-                        Uarr = Info.MenuItemCount.Split(' ');
+                        MenuItems = Info.MenuItem.Split(' ');
+                        MenuItemCounts = Info.MenuItemCount.Split(' ');
                         i = 0;
 
                         this.lblId.Text = Info.Id;
@@ -611,9 +611,9 @@ namespace BriveRio.UIL
 
                         for (x = 0; x < this.mnuMain.Items.Count; x++)
                         {
-                            for (y = 0; y < int.Parse(Uarr[x].ToString()); y++)
+                            for (y = 0; y < int.Parse(MenuItemCounts[x]); y++)
                             {
-                                ((ToolStripMenuItem)((ToolStripMenuItem)this.mnuMain.Items[x]).DropDownItems[Arr[i].ToString()]).CheckState = CheckState.Checked;
+                                ((ToolStripMenuItem)((ToolStripMenuItem)this.mnuMain.Items[x]).DropDownItems[MenuItems[i]]).CheckState = CheckState.Checked;
                                 i++;
                             }
                         }
@@ -634,8 +634,8 @@ namespace BriveRio.UIL
                     Info = Data.ReadUser(Id);
                     if (Info != null)
                     {
-                        Arr = Info.MenuItem.Split(' ');
-                        Uarr = Info.MenuItemCount.Split(' ');
+                        MenuItems = Info.MenuItem.Split(' ');
+                        MenuItemCounts = Info.MenuItemCount.Split(' ');
                         i = 0;
 
                         this.lblId.Text = Info.Id;
@@ -656,9 +656,9 @@ namespace BriveRio.UIL
 
                         for (x = 0; x < this.mnuMain.Items.Count; x++)
                         {
-                            for (y = 0; y < int.Parse(Uarr[x].ToString()); y++)
+                            for (y = 0; y < int.Parse(MenuItemCounts[x]); y++)
                             {
-                                ((ToolStripMenuItem)((ToolStripMenuItem)this.mnuMain.Items[x]).DropDownItems[Arr[i].ToString()]).CheckState = CheckState.Checked;
+                                ((ToolStripMenuItem)((ToolStripMenuItem)this.mnuMain.Items[x]).DropDownItems[MenuItems[i]]).CheckState = CheckState.Checked;
                                 i++;
                             }
                         }
